@@ -47,8 +47,9 @@ namespace RestoreExample
                 }
             }
 
-            Console.WriteLine("Name stamp for a new backup: " + DateTime.Now.ToDateTimeStringFileNameFormat());
-            Console.WriteLine("Uniform stamp: " + DateTime.Now.ToUniformFormat());
+            DateTime now = DateTime.Now;
+            Console.WriteLine("Name stamp for a new backup: " + now.ToDateTimeStringFileNameFormat());
+            Console.WriteLine("Uniform stamp: " + now.ToUniformFormat());
 
             RESTORE_STEPS[] steps = (RESTORE_STEPS[])Enum.GetValues(typeof(RESTORE_STEPS));
             for (int i = 0; i < steps.Length; i++)
