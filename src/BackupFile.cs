@@ -12,8 +12,7 @@ namespace SQA_Vision_Restore
     /// </summary>
     public class BackupFile
     {
-        private static readonly log4net.ILog logger =
-log4net.LogManager.GetLogger(typeof(BackupFile));
+        private static readonly ILog logger = LogManager.GetLogger(typeof(BackupFile));
         private string _filePath;
         private DateTime _fileDateAndTime;
 

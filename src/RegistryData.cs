@@ -99,7 +99,7 @@ namespace SQA_Vision_Restore
         /// <summary>
         /// Opens a Registry SubKey.
         /// </summary>
-        private Microsoft.Win32.RegistryKey OpenRegistrySubKey(string subKeyPath)        
+        private RegistryKey OpenRegistrySubKey(string subKeyPath)
         {
             RegistryKey subKey = null;
 

@@ -107,7 +107,7 @@ namespace SQA_Vision_Restore.Classes
             try
             {
                 SqlCommand myCommand = new SqlCommand();
-                myCommand.CommandType = System.Data.CommandType.Text;
+                myCommand.CommandType = CommandType.Text;
                 myCommand.CommandText = SqlStr;
                 myCommand.Connection = con;
 
