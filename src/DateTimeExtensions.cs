@@ -15,14 +15,12 @@ namespace SQA_Vision_Restore
         /// </summary>
         public static string ToDateTimeStringFileNameFormat(this DateTime currentDateTime)
         {
-            string formattedString = PadZero(currentDateTime.Day) + currentDateTime.Day.ToString() +
-                                     PadZero(currentDateTime.Month) + currentDateTime.Month.ToString() +
-                                     currentDateTime.Year.ToString() + "_" +
-                                     PadZero(currentDateTime.Hour) + currentDateTime.Hour.ToString() +
-                                     PadZero(currentDateTime.Minute) + currentDateTime.Minute.ToString() +
-                                     PadZero(currentDateTime.Second) + currentDateTime.Second.ToString();
-
-            return formattedString;
+            return PadZero(currentDateTime.Day) + currentDateTime.Day.ToString() +
+                   PadZero(currentDateTime.Month) + currentDateTime.Month.ToString() +
+                   currentDateTime.Year.ToString() + "_" +
+                   PadZero(currentDateTime.Hour) + currentDateTime.Hour.ToString() +
+                   PadZero(currentDateTime.Minute) + currentDateTime.Minute.ToString() +
+                   PadZero(currentDateTime.Second) + currentDateTime.Second.ToString();
         }
 
 
@@ -31,14 +29,12 @@ namespace SQA_Vision_Restore
         /// </summary>
         public static string ToUniformFormat(this DateTime currentDateTime)
         {
-            string formattedString = string.Format("{0}-{1}-{2} {3}:{4}:00",
-                                                   currentDateTime.Year,
-                                                   PadZero(currentDateTime.Month) + currentDateTime.Month.ToString(),
-                                                   PadZero(currentDateTime.Day) + currentDateTime.Day.ToString(),
-                                                   PadZero(currentDateTime.Hour) + currentDateTime.Hour.ToString(),
-                                                   PadZero(currentDateTime.Minute) + currentDateTime.Minute.ToString());
-
-            return formattedString;
+            return string.Format("{0}-{1}-{2} {3}:{4}:00",
+                                 currentDateTime.Year,
+                                 PadZero(currentDateTime.Month) + currentDateTime.Month.ToString(),
+                                 PadZero(currentDateTime.Day) + currentDateTime.Day.ToString(),
+                                 PadZero(currentDateTime.Hour) + currentDateTime.Hour.ToString(),
+                                 PadZero(currentDateTime.Minute) + currentDateTime.Minute.ToString());
         }
 
         /// <summary>
